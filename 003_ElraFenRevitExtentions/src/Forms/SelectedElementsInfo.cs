@@ -1,0 +1,80 @@
+using Autodesk.Revit.DB;
+
+namespace ElraFen.Revit.Extentions.Forms
+{
+    /// <summary>
+    /// Holds the id, insertion point, host and orientation of a picked element so it can be placed
+    /// again the same way. Setters allow any field to be replaced after construction.
+    /// </summary>
+    public class SelectedElementsInfo
+    {
+        private ElementId _id;
+        private XYZ _insertionPoint;
+        private Element _host;
+
+        private XYZ _facingOrientation;
+        private XYZ _handOrientation;
+        private double _rotation;
+
+        public XYZ HandOrientation
+        {
+            get => _handOrientation;
+            set => _handOrientation = value;
+        }
+
+        public XYZ FacingOrientation
+        {
+            get => _facingOrientation;
+            set => _facingOrientation = value;
+        }
+
+        public double Rotation
+        {
+            get => _rotation;
+            set => _rotation = value;
+        }
+
+        public Element Host
+        {
+            get => _host;
+            set => _host = value;
+        }
+
+        /// <summary>
+        /// Leaves facing and hand orientation null and rotation zero; callers must check for null
+        /// before using the orientations.
+        /// </summary>
+        public SelectedElementsInfo(ElementId id, XYZ insertionPoint, Element host)
+        {
+            _id = id;
+            _insertionPoint = insertionPoint;
+            _host = host;
+        }
+
+        /// <summary>
+        /// Parameter order differs from field order: rotation comes before handOrientation.
+        /// </summary>
+        public SelectedElementsInfo(ElementId id, XYZ insertionPoint, Element host, XYZ facing, double rotation, XYZ handOrientation)
+        {
+            _id = id;
+            _insertionPoint = insertionPoint;
+            _host = host;
+            _facingOrientation = facing;
+            _rotation = rotation;
+            _handOrientation = handOrientation;
+        }
+
+
+        public XYZ InsertionPoint
+        {
+            get => _insertionPoint;
+            set => _insertionPoint = value;
+        }
+
+        public ElementId Id
+        {
+            get => _id;
+            set => _id = value;
+        }
+    }
+}
