@@ -2,12 +2,6 @@ using System;
 
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Electrical;
-using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.Analysis;
-using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Plumbing;
-using Autodesk.Revit.DB.Lighting;
 
 
 using ElraFen.Geometry;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using ElraFen.Revit.UValue.UValue;
-using Autodesk.Revit.DB.Architecture;
 using ElraFen.Revit.UnitUtilities;
 using ElraFen.ElementUtils;
 using ElraFen.ProgressBar;

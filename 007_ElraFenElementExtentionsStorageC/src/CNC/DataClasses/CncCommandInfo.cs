@@ -1,8 +1,5 @@
 using ElraFen.ElementExtentions.StorageClasses.CNC;
 using ElraFen.ElementExtentions.StorageClasses.CNC.DataClasses;
-using ElraFen.ElementExtentions.StorageClasses.CNC.FormClasses;
-using ElraFen.ElementExtentions.StorageClasses.Plate;
-using ElraFen.GlobalConstants.GlobalStrings;
 using System.ComponentModel;
 using System.Xml.Serialization;
 

@@ -1,5 +1,4 @@
 using ElraFen.BimCore.Models.Parameters;
-using ElraFen.ElementExtentions.Dto;
 using ElraFen.Revit.Extentions.Utilities;
 
 

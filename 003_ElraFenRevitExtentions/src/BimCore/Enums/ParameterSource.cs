@@ -1,0 +1,7 @@
+namespace ElraFen.BimCore.Enums
+{
+    public enum ParameterSource
+    {
+        InstanceExternalParameter
+    }
+}

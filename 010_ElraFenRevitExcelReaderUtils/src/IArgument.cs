@@ -1,0 +1,10 @@
+namespace ElraFen.Revit.ExcelReader.Utils
+{
+    /// <summary>
+    /// A single read-only argument value.
+    /// </summary>
+    public interface IArgument<T>
+    {
+        T Value { get; }
+    }
+}
