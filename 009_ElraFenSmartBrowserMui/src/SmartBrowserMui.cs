@@ -12,11 +12,11 @@ public static class SmartBrowserMui
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetString(string mlCode, string defaultValue = "")
     {
-        return Tallenex.Mui.Localization.GetString(System.Reflection.Assembly.GetExecutingAssembly(), mlCode, defaultValue);
+        return Ac.Mui.Localization.GetString(System.Reflection.Assembly.GetExecutingAssembly(), mlCode, defaultValue);
     }
 
     public static void SetControlsText(Control container)
     {
-        Tallenex.Mui.Localization.SetControlsText(container);
+        Ac.Mui.Localization.SetControlsText(container);
     }
 }

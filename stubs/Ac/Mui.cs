@@ -1,11 +1,13 @@
 // Stand-in for the Ac.Mui localisation library: strings come from the embedded string table named
-// Strings (a Strings.resx) of the assembly that asks, in the culture of Language.
+// Strings (a Strings.resx) of the assembly that asks, in the culture of Language, for lookups and
+// for the texts of WinForms controls.
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace Ac.Mui
 {
@@ -24,6 +26,23 @@ namespace Ac.Mui
 
         public static string GetString(Assembly assembly, string key, string defaultValue) =>
             StringTable(assembly)?.GetString(key, new CultureInfo(Language)) ?? defaultValue;
+
+        /// <summary>
+        /// The container's text, and that of every control inside it at any depth, that is a key of
+        /// the string table of the container's assembly becomes that key's string; other texts stay.
+        /// </summary>
+        public static void SetControlsText(Control container)
+        {
+            ResourceManager table = StringTable(container.GetType().Assembly);
+            if (table == null) return;
+            var culture = new CultureInfo(Language);
+            void Translate(Control control)
+            {
+                control.Text = table.GetString(control.Text, culture) ?? control.Text;
+                foreach (Control child in control.Controls) Translate(child);
+            }
+            Translate(container);
+        }
 
         private static ResourceManager StringTable(Assembly assembly)
         {
