@@ -52,15 +52,18 @@ namespace Ac.Mui
     }
 }
 
-namespace Ac.Mui.Utils
+namespace Ac.Mui
 {
-    public static class Culture
+    public static class Utils
     {
-        /// <summary>Sets the current thread's culture and UI culture back to the machine's own.</summary>
-        public static void ResetCurrentCultureToOriginal()
+        public static class Culture
         {
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InstalledUICulture;
-            Thread.CurrentThread.CurrentUICulture = CultureInfo.InstalledUICulture;
+            /// <summary>Sets the current thread's culture and UI culture back to the machine's own.</summary>
+            public static void ResetCurrentCultureToOriginal()
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InstalledUICulture;
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.InstalledUICulture;
+            }
         }
     }
 }

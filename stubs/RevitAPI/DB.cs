@@ -14,6 +14,8 @@ namespace Autodesk.Revit.DB
 
     public enum BuiltInParameter { INVALID = -1, PHY_MATERIAL_PARAM_STRUCTURAL_DENSITY }
 
+    public enum MaterialFunctionAssignment { None, Structure, Substrate, Insulation, Finish1, Finish2, Membrane }
+
     public class ElementId : IEquatable<ElementId>
     {
         public ElementId(int id) { IntegerValue = id; }
@@ -32,6 +34,16 @@ namespace Autodesk.Revit.DB
         private readonly Dictionary<BuiltInCategory, Category> _categories = new();
 
         internal IEnumerable<Element> Elements => _elements;
+
+        /// <summary>Undoes the changes of the open transaction, latest first; null while none is open.</summary>
+        internal List<Action> Undo;
+
+        internal void Modify(Action change, Action undo)
+        {
+            if (Undo == null) throw new InvalidOperationException("The document can be modified only inside an open transaction.");
+            change();
+            Undo.Insert(0, undo);
+        }
 
         internal ElementId Add(Element element)
         {
@@ -54,9 +66,12 @@ namespace Autodesk.Revit.DB
     {
         internal Category(BuiltInCategory category)
         {
+            BuiltIn = category;
             Id = new ElementId((int)category);
             Name = category.ToString();
         }
+
+        internal BuiltInCategory BuiltIn { get; }
 
         public ElementId Id { get; }
         public string Name { get; }
@@ -81,6 +96,11 @@ namespace Autodesk.Revit.DB
         public string Name { get; set; }
         public Category Category { get; }
 
+        /// <summary>The element's type, set by the instances that have one.</summary>
+        internal ElementId TypeId { get; set; }
+
+        public ElementId GetTypeId() => TypeId ?? new ElementId(-1);
+
         public Parameter LookupParameter(string name) => Parameters.FirstOrDefault(p => p.Name == name);
         public Parameter get_Parameter(BuiltInParameter parameter) => Parameters.FirstOrDefault(p => p.BuiltIn == parameter);
     }
@@ -97,6 +117,143 @@ namespace Autodesk.Revit.DB
             : base(document, name, category) { }
     }
 
+    public class Material : Element
+    {
+        public Material(Document document, string name) : base(document, name) { }
+
+        public ElementId StructuralAssetId { get; set; }
+    }
+
+    /// <summary>A set of material properties, such as a material's structural asset.</summary>
+    public class PropertySetElement : Element
+    {
+        public PropertySetElement(Document document, string name) : base(document, name) { }
+    }
+
+    /// <summary>A placed wall, floor, roof, ceiling or foundation; its category is its type's.</summary>
+    public class HostObject : Element
+    {
+        public HostObject(Document document, HostObjAttributes type)
+            : base(document, "", type.Category?.BuiltIn ?? BuiltInCategory.INVALID)
+        {
+            TypeId = type.Id;
+        }
+    }
+
+    /// <summary>The type of a host object, with its layers.</summary>
+    public class HostObjAttributes : ElementType
+    {
+        private readonly CompoundStructure _structure;
+
+        public HostObjAttributes(Document document, string name, BuiltInCategory category, CompoundStructure structure)
+            : base(document, name, category)
+        {
+            _structure = structure;
+        }
+
+        public CompoundStructure GetCompoundStructure() => _structure;
+    }
+
+    /// <summary>Layers listed from the exterior face (index 0) to the interior one.</summary>
+    public class CompoundStructure
+    {
+        private readonly List<CompoundStructureLayer> _layers;
+
+        public CompoundStructure(IEnumerable<CompoundStructureLayer> layers)
+        {
+            _layers = layers.ToList();
+        }
+
+        public IList<CompoundStructureLayer> GetLayers() => _layers.ToList();
+        public double GetWidth() => _layers.Sum(l => l.Width);
+    }
+
+    public class CompoundStructureLayer
+    {
+        public CompoundStructureLayer(double width, MaterialFunctionAssignment function, ElementId materialId)
+        {
+            Width = width;
+            Function = function;
+            MaterialId = materialId;
+        }
+
+        public double Width { get; }
+        public MaterialFunctionAssignment Function { get; }
+        public ElementId MaterialId { get; }
+    }
+
+    public abstract class ElementFilter
+    {
+        internal abstract bool Passes(Element element);
+    }
+
+    public class ElementCategoryFilter : ElementFilter
+    {
+        private readonly BuiltInCategory _category;
+
+        public ElementCategoryFilter(BuiltInCategory category)
+        {
+            _category = category;
+        }
+
+        internal override bool Passes(Element element) => element.Category?.BuiltIn == _category;
+    }
+
+    public class LogicalOrFilter : ElementFilter
+    {
+        private readonly List<ElementFilter> _filters;
+
+        public LogicalOrFilter(IList<ElementFilter> filters)
+        {
+            _filters = filters.ToList();
+        }
+
+        internal override bool Passes(Element element) => _filters.Any(f => f.Passes(element));
+    }
+
+    /// <summary>The elements a command was started with.</summary>
+    public class ElementSet { }
+
+    public enum TransactionStatus { Uninitialized, Started, Committed, RolledBack }
+
+    /// <summary>Groups changes to a document: Commit keeps them, RollBack (or Dispose while started) undoes them.</summary>
+    public class Transaction : IDisposable
+    {
+        private readonly Document _document;
+        private TransactionStatus _status;
+
+        public Transaction(Document document, string name)
+        {
+            _document = document;
+        }
+
+        public TransactionStatus Start()
+        {
+            if (_document.Undo != null) throw new InvalidOperationException("Another transaction is open.");
+            _document.Undo = new List<Action>();
+            return _status = TransactionStatus.Started;
+        }
+
+        public TransactionStatus Commit()
+        {
+            _document.Undo = null;
+            return _status = TransactionStatus.Committed;
+        }
+
+        public TransactionStatus RollBack()
+        {
+            List<Action> undo = _document.Undo;
+            _document.Undo = null;
+            undo?.ForEach(u => u());
+            return _status = TransactionStatus.RolledBack;
+        }
+
+        public void Dispose()
+        {
+            if (_status == TransactionStatus.Started) RollBack();
+        }
+    }
+
     public abstract class MEPModel { }
 
     public class FamilyInstance : Element
@@ -111,15 +268,16 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>
-    /// One named value of an element, attached to it when constructed; Set fails (false) on a value
-    /// of another storage type.
+    /// One named value of an element, attached to it when constructed with its first value; Set
+    /// needs an open transaction and fails (false) on a value of another storage type.
     /// </summary>
     public class Parameter
     {
         private object _value;
 
-        public Parameter(Element element, string name, StorageType storageType, BuiltInParameter builtIn = BuiltInParameter.INVALID)
+        public Parameter(Element element, string name, StorageType storageType, object value = null, BuiltInParameter builtIn = BuiltInParameter.INVALID)
         {
+            _value = value;
             Element = element;
             Name = name;
             StorageType = storageType;
@@ -142,7 +300,8 @@ namespace Autodesk.Revit.DB
 
         private bool Store(object value)
         {
-            _value = value;
+            object old = _value;
+            Element.Document.Modify(() => _value = value, () => _value = old);
             return true;
         }
     }
@@ -164,6 +323,8 @@ namespace Autodesk.Revit.DB
         }
 
         public FilteredElementCollector OfClass(Type type) => Where(type.IsInstanceOfType);
+        public FilteredElementCollector WhereElementIsElementType() => Where(e => e is ElementType);
+        public FilteredElementCollector WherePasses(ElementFilter filter) => Where(filter.Passes);
 
         public IEnumerator<Element> GetEnumerator() => _document.Elements.Where(e => _filters.All(f => f(e))).ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

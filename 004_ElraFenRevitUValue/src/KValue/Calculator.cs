@@ -341,6 +341,10 @@ namespace ElraFen.Revit.UValue.KValue
                 Progress.ProgressNext();
                 Parameter parKe = element.GetParameter("ke");
                 Parameter parKi = element.GetParameter("ki");
+                if (!CalculateType(element, out double ke, out double ki, document))
+                    ke = ki = 0;
+                parKe?.Set(ke);
+                parKi?.Set(ki);
             }
 
             return true;

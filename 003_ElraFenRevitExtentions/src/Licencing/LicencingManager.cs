@@ -1,0 +1,10 @@
+namespace ElraFen.Revit.Extentions.Licencing
+{
+    public static class LicencingManager
+    {
+        /// <summary>
+        /// Whether the about box offers the licence button.
+        /// </summary>
+        public static bool ShowLicButton = true;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ElraFen.Revit.UValue
+{
+    public static class CurrentComponentId
+    {
+        public const string Id = "ElraFen.Revit.UValue";
+    }
+}
