@@ -10,6 +10,9 @@ using ElraFen.Revit.UValue.Menu;
 using ElraFen.Utilities.AppDomainUtils;
 using Xunit;
 
+// The add-in's progress window and configuration file are shared by every test.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ElraFen.Tests
 {
     /// <summary>
@@ -19,6 +22,10 @@ namespace ElraFen.Tests
     {
         public const double Foot = 0.3048;
         public readonly Document Document = new();
+        public readonly Application Application = new();
+
+        /// <summary>Whether new types get ke and ki of their own (else only Create Shared Parameters gives them).</summary>
+        public bool TypeParameters = true;
 
         public Material Material(string name, double? csph, double? density)
         {
@@ -38,14 +45,17 @@ namespace ElraFen.Tests
         {
             var structure = new CompoundStructure(layers.Select(l => new CompoundStructureLayer(l.Width / Foot, l.Function, l.Material.Id)));
             var type = new HostObjAttributes(Document, category.ToString(), category, structure);
-            new Parameter(type, "ke", StorageType.Double);
-            new Parameter(type, "ki", StorageType.Double);
+            if (TypeParameters)
+            {
+                new Parameter(type, "ke", StorageType.Double);
+                new Parameter(type, "ki", StorageType.Double);
+            }
             new Parameter(type, "Type Comments", StorageType.String, "earlier;");
             return type;
         }
 
         public Result Start(Core.Command command, params Element[] selected) =>
-            new Core(new UIApplication(new UIDocument(Document, selected.Select(e => e.Id)), new Application())).Start(command);
+            new Core(new UIApplication(new UIDocument(Document, selected.Select(e => e.Id)), Application)).Start(command);
 
         public static double Value(Element element, string name) => element.LookupParameter(name).AsDouble();
     }

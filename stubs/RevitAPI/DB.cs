@@ -10,9 +10,13 @@ namespace Autodesk.Revit.DB
 {
     public enum StorageType { None, Integer, Double, String, ElementId }
 
-    public enum BuiltInCategory { INVALID = -1, OST_Walls, OST_Floors, OST_Roofs, OST_Ceilings, OST_StructuralFoundation }
+    public enum BuiltInCategory { INVALID = -1, OST_Walls, OST_Floors, OST_Roofs, OST_Ceilings, OST_StructuralFoundation, OST_Windows, OST_Doors, OST_Materials }
 
-    public enum BuiltInParameter { INVALID = -1, PHY_MATERIAL_PARAM_STRUCTURAL_DENSITY }
+    public enum BuiltInParameter
+    {
+        INVALID = -1, PHY_MATERIAL_PARAM_STRUCTURAL_DENSITY, ALL_MODEL_DESCRIPTION, ANALYTICAL_HEAT_TRANSFER_COEFFICIENT,
+        ANALYTICAL_SOLAR_HEAT_GAIN_COEFFICIENT, ANALYTICAL_VISUAL_LIGHT_TRANSMITTANCE
+    }
 
     public enum MaterialFunctionAssignment { None, Structure, Substrate, Insulation, Finish1, Finish2, Membrane }
 
@@ -33,7 +37,16 @@ namespace Autodesk.Revit.DB
         private readonly List<Element> _elements = new();
         private readonly Dictionary<BuiltInCategory, Category> _categories = new();
 
+        public Document()
+        {
+            Settings = new Settings(this);
+            ParameterBindings = new BindingMap(this);
+        }
+
         internal IEnumerable<Element> Elements => _elements;
+
+        public Settings Settings { get; }
+        public BindingMap ParameterBindings { get; }
 
         /// <summary>Undoes the changes of the open transaction, latest first; null while none is open.</summary>
         internal List<Action> Undo;
@@ -101,7 +114,8 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() => TypeId ?? new ElementId(-1);
 
-        public Parameter LookupParameter(string name) => Parameters.FirstOrDefault(p => p.Name == name);
+        /// <summary>The element's own parameter of that name, else one that a binding gives its category.</summary>
+        public Parameter LookupParameter(string name) => Parameters.FirstOrDefault(p => p.Name == name) ?? Document.ParameterBindings.Bound(this, name);
         public Parameter get_Parameter(BuiltInParameter parameter) => Parameters.FirstOrDefault(p => p.BuiltIn == parameter);
     }
 
@@ -119,7 +133,7 @@ namespace Autodesk.Revit.DB
 
     public class Material : Element
     {
-        public Material(Document document, string name) : base(document, name) { }
+        public Material(Document document, string name) : base(document, name, BuiltInCategory.OST_Materials) { }
 
         public ElementId StructuralAssetId { get; set; }
     }

@@ -1,6 +1,6 @@
-// Stand-in for the host's API (Autodesk Revit, Autodesk.Revit.UI, .Attributes and
-// .ApplicationServices): what an add-in sees of the running host, with only the members this
-// project calls. The ribbon it builds is kept in lists for the host example to show.
+// Stand-in for the host's API (Autodesk Revit, Autodesk.Revit.UI and .Attributes): what an add-in
+// sees of the running host, with only the members this project calls. The ribbon it builds is kept
+// in lists for the host example to show.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -118,12 +118,6 @@ namespace Autodesk.Revit.UI.Selection
 
         public ICollection<ElementId> GetElementIds() => _ids.ToList();
     }
-}
-
-namespace Autodesk.Revit.ApplicationServices
-{
-    /// <summary>The host application, shared by all its documents.</summary>
-    public class Application { }
 }
 
 namespace Autodesk.Revit.Attributes
