@@ -41,7 +41,9 @@ namespace ElraFen.Tests
             string data = Path.GetTempFileName();
             File.WriteAllLines(data, lines);
             Core.ConfigureMaterialData(data);
-            return _model.Start(Core.Command.LoadMaterials);
+            Result result = _model.Start(Core.Command.LoadMaterials);
+            File.Delete(data);
+            return result;
         }
 
         [Fact]
