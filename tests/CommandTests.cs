@@ -9,6 +9,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ElraFen.Revit.UValue;
 using ElraFen.Revit.UValue.ExportData;
+using ElraFen.Revit.UValue.Properties;
 using Xunit;
 
 namespace ElraFen.Tests
@@ -23,6 +24,9 @@ namespace ElraFen.Tests
         private readonly Model _model = new() { TypeParameters = false };
         private readonly string _file = Path.GetTempFileName();
         private readonly CultureInfo _culture = Thread.CurrentThread.CurrentCulture;
+        private static readonly string MaterialDataSetting = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+            Resources.ApplicationData_ProductF74, Resources.ApplicationData_SubProductF74, "MaterialDataFile.txt");
+        private readonly string _materialData = File.Exists(MaterialDataSetting) ? File.ReadAllText(MaterialDataSetting) : null;
 
         public CommandTests()
         {
@@ -34,6 +38,8 @@ namespace ElraFen.Tests
         {
             Thread.CurrentThread.CurrentCulture = _culture;
             File.Delete(_file);
+            if (_materialData == null) File.Delete(MaterialDataSetting);
+            else File.WriteAllText(MaterialDataSetting, _materialData);
         }
 
         private Result LoadMaterials(params string[] lines)

@@ -85,6 +85,7 @@ namespace ElraFen.Tests
             Assert.True(comparer.Equals(Line.CreateBound(a, b), Line.CreateBound(new XYZ(0, 0, 1e-12), b)));
             Assert.Equal(comparer.GetHashCode(Line.CreateBound(a, b)), comparer.GetHashCode(Line.CreateBound(a, b)));
             Assert.True(comparer.Equals(Line.CreateBound(a, b), Line.CreateBound(b, a)));
+            Assert.Single(new[] { Line.CreateBound(a, b), Line.CreateBound(b, a) }.Distinct(comparer));
             Assert.False(comparer.Equals(Line.CreateBound(a, b), Line.CreateBound(a, c)));
         }
 

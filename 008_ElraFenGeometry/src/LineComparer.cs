@@ -14,9 +14,8 @@ namespace ElraFen.Geometry
         {
             try
             {
-                // Hash is the two end point strings joined in order, so a line and its reverse may
-                // hash differently.
-                return (CurveUtils.GetEndPoint(obj, 0).ToString() + CurveUtils.GetEndPoint(obj, 1).ToString()).GetHashCode();
+                // The end points' hashes combine regardless of order, so a line and its reverse hash alike.
+                return CurveUtils.GetEndPoint(obj, 0).ToString().GetHashCode() ^ CurveUtils.GetEndPoint(obj, 1).ToString().GetHashCode();
             }
             catch
             { }

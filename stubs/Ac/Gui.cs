@@ -18,10 +18,16 @@ namespace Ac.Gui.Controls
 {
     public static class HttpLinkLauncher
     {
-        /// <summary>Hands the address to the system's default handler.</summary>
+        /// <summary>
+        /// Hands the address to the system's default handler: xdg-open on Unix, where Mono cannot
+        /// shell-execute an address, and the shell elsewhere.
+        /// </summary>
         public static void OpenLink(string url)
         {
-            Process.Start(url);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start(new ProcessStartInfo("xdg-open", url) { UseShellExecute = false });
+            else
+                Process.Start(url);
         }
     }
 }
