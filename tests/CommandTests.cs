@@ -9,7 +9,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ElraFen.Revit.UValue;
 using ElraFen.Revit.UValue.ExportData;
-using ElraFen.Revit.UValue.Properties;
 using Xunit;
 
 namespace ElraFen.Tests
@@ -24,9 +23,7 @@ namespace ElraFen.Tests
         private readonly Model _model = new() { TypeParameters = false };
         private readonly string _file = Path.GetTempFileName();
         private readonly CultureInfo _culture = Thread.CurrentThread.CurrentCulture;
-        private static readonly string MaterialDataSetting = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-            Resources.ApplicationData_ProductF74, Resources.ApplicationData_SubProductF74, "MaterialDataFile.txt");
-        private readonly string _materialData = File.Exists(MaterialDataSetting) ? File.ReadAllText(MaterialDataSetting) : null;
+        private readonly string _materialData = File.Exists(Core.MaterialDataConfiguration) ? File.ReadAllText(Core.MaterialDataConfiguration) : null;
 
         public CommandTests()
         {
@@ -38,8 +35,8 @@ namespace ElraFen.Tests
         {
             Thread.CurrentThread.CurrentCulture = _culture;
             File.Delete(_file);
-            if (_materialData == null) File.Delete(MaterialDataSetting);
-            else File.WriteAllText(MaterialDataSetting, _materialData);
+            if (_materialData == null) File.Delete(Core.MaterialDataConfiguration);
+            else File.WriteAllText(Core.MaterialDataConfiguration, _materialData);
         }
 
         private Result LoadMaterials(params string[] lines)

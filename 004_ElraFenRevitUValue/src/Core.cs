@@ -95,7 +95,7 @@ namespace ElraFen.Revit.UValue
         /// <summary>
         /// The small text file that keeps the path of the material data file between sessions.
         /// </summary>
-        private static string MaterialDataConfiguration => Path.Combine(DataFolder, "MaterialDataFile.txt");
+        internal static string MaterialDataConfiguration => Path.Combine(DataFolder, "MaterialDataFile.txt");
 
         /// <summary>
         /// Binds ke and ki (type parameters of the calculated categories) and Csph (instance
