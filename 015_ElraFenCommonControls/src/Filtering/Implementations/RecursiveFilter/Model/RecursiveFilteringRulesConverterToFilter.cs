@@ -50,10 +50,9 @@ namespace ElraFen.CommonControls.Filtering.Implementations.RecursiveFilter.Model
             }
             catch(Exception ex)
             {
+                // A set that cannot be converted must not pass as a filter that restricts nothing.
+                throw new InvalidOperationException("The filter set could not be converted to a filter.", ex);
             }
-            
-            // Any failure gives a filter that applies no restriction.
-            return new EmptyFilter<TElement>();
         }
     }
 }
