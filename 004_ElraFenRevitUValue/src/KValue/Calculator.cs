@@ -49,35 +49,35 @@ namespace ElraFen.Revit.UValue.KValue
             IList<CompoundStructureLayer> lst = oStructure.GetLayers();
             for (int i = 0; i < lst.Count; i++)
             {
-                CompoundStructureLayer cpk = lst[i];
+                CompoundStructureLayer layer = lst[i];
 
                 // Any missing material, Csph or density aborts with false, and C keeps only what
                 // was summed so far.
-                if (cpk.MaterialId == null)
+                if (layer.MaterialId == null)
                 {
                     debug += " [no material - exit]; ";
                     return false;
                 }
 
                 // Insulation stops the search: layers behind it are not counted for this face.
-                if (cpk.Function != MaterialFunctionAssignment.Insulation)
+                if (layer.Function != MaterialFunctionAssignment.Insulation)
                 {
-                    double mmActWidth = cpk.Width.DUT_METERS_FromApi();
+                    double actWidth = layer.Width.DUT_METERS_FromApi();
                     //density of material
                     double valDensity = 0;
                     //specific heat of material
                     double valCs = 0;
                        
                     //GET PROPS
-                    Material l_layerMaterial = CollectorUtils.GetElement(document, cpk.MaterialId) as Material;
+                    Material l_layerMaterial = CollectorUtils.GetElement(document, layer.MaterialId) as Material;
                     if (l_layerMaterial == null)
                     {
                         debug += " [no such material - exit]; ";
                         return false;
                     }
 
-                    Parameter paraSpeed = l_layerMaterial.GetParameter("Csph");
-                    if (paraSpeed == null)
+                    Parameter paraSpecificHeat = l_layerMaterial.GetParameter("Csph");
+                    if (paraSpecificHeat == null)
                     {
                         debug += " [no Csph - exit]; ";
                         return false;
@@ -98,20 +98,20 @@ namespace ElraFen.Revit.UValue.KValue
                     }
 
                     //if value parameter is valid, place it into return
-                    if (paraSpeed != null && StorageType.Double == paraSpeed.StorageType && paraSpeed.HasValue)
+                    if (paraSpecificHeat != null && StorageType.Double == paraSpecificHeat.StorageType && paraSpecificHeat.HasValue)
                     {
-                        valCs = paraSpeed.AsDouble();
+                        valCs = paraSpecificHeat.AsDouble();
                     }
 
                     //calculation parts
-                    if ((mmActWidth + lenParsedLayers) <= searchDepth)
+                    if ((actWidth + lenParsedLayers) <= searchDepth)
                     {
                         //whole part calculation
-                        lenParsedLayers += mmActWidth;
+                        lenParsedLayers += actWidth;
 
-                        C += ((valCs * valDensity * mmActWidth));
+                        C += ((valCs * valDensity * actWidth));
 
-                        debug += "(" + Utils.debugDouble(valCs) + " * " + Utils.debugDouble(valDensity) + "*" + Utils.debugDouble(mmActWidth) + ") + ";
+                        debug += "(" + Utils.debugDouble(valCs) + " * " + Utils.debugDouble(valDensity) + "*" + Utils.debugDouble(actWidth) + ") + ";
                     }
                     else
                     {
@@ -150,10 +150,10 @@ namespace ElraFen.Revit.UValue.KValue
                     Element structuralAsset = CollectorUtils.GetElement(document, _elementIdStructural);
                     if (structuralAsset != null)
                     {
-                        PropertySetElement _stackStructural = structuralAsset as PropertySetElement;
-                        if (_stackStructural != null)
+                        PropertySetElement _propertySetStructural = structuralAsset as PropertySetElement;
+                        if (_propertySetStructural != null)
                         {
-                            para = _stackStructural.GetParameter(BuiltInParameter.PHY_MATERIAL_PARAM_STRUCTURAL_DENSITY);
+                            para = _propertySetStructural.GetParameter(BuiltInParameter.PHY_MATERIAL_PARAM_STRUCTURAL_DENSITY);
                         }
                     }
                 }
@@ -187,30 +187,30 @@ namespace ElraFen.Revit.UValue.KValue
             // Reverse order so the interior layer is summed first.
             for (int i = lst.Count - 1; i >= 0; i--)
             {
-                CompoundStructureLayer cpk = lst[i];
+                CompoundStructureLayer layer = lst[i];
 
-                if (cpk.MaterialId == null)
+                if (layer.MaterialId == null)
                 {
                     debug += " [no material - exit]; ";
                     return false;
                 }
 
-                if (cpk.Function != MaterialFunctionAssignment.Insulation)
+                if (layer.Function != MaterialFunctionAssignment.Insulation)
                 {
-                    double mmActWidth = cpk.Width.DUT_METERS_FromApi();
+                    double actWidth = layer.Width.DUT_METERS_FromApi();
                     //default values
                     double valDensity = 0;
                     double valCs = 0;
 
-                    Autodesk.Revit.DB.Material l_layerMaterial = CollectorUtils.GetElement(document, cpk.MaterialId) as Autodesk.Revit.DB.Material;
+                    Autodesk.Revit.DB.Material l_layerMaterial = CollectorUtils.GetElement(document, layer.MaterialId) as Autodesk.Revit.DB.Material;
                     if (l_layerMaterial == null)
                     {
                         debug += " [no such material - exit]; ";
                         return false;
                     }
 
-                    Parameter paraSpeed = l_layerMaterial.GetParameter("Csph");
-                    if (paraSpeed == null)
+                    Parameter paraSpecificHeat = l_layerMaterial.GetParameter("Csph");
+                    if (paraSpecificHeat == null)
                     {
                         debug += " [no Csph - exit]; ";
                         return false;
@@ -232,20 +232,20 @@ namespace ElraFen.Revit.UValue.KValue
                     }
 
                     //if value parameter is valid, place it into return
-                    if (paraSpeed != null && StorageType.Double == paraSpeed.StorageType && paraSpeed.HasValue)
+                    if (paraSpecificHeat != null && StorageType.Double == paraSpecificHeat.StorageType && paraSpecificHeat.HasValue)
                     {
-                        valCs = paraSpeed.AsDouble();
+                        valCs = paraSpecificHeat.AsDouble();
                     }
 
                     //Calculation parts
-                    if ((mmActWidth + lenParsedLayers) <= searchDepth)
+                    if ((actWidth + lenParsedLayers) <= searchDepth)
                     {
                         //whole part calculation
-                        lenParsedLayers += mmActWidth;
+                        lenParsedLayers += actWidth;
 
-                        C += ((valCs * valDensity * mmActWidth));
+                        C += ((valCs * valDensity * actWidth));
 
-                        debug += "(" + Utils.debugDouble(valCs) + " * " + Utils.debugDouble(valDensity) + "*" + Utils.debugDouble(mmActWidth) + ") + ";
+                        debug += "(" + Utils.debugDouble(valCs) + " * " + Utils.debugDouble(valDensity) + "*" + Utils.debugDouble(actWidth) + ") + ";
                     }
                     else
                     {
@@ -292,10 +292,10 @@ namespace ElraFen.Revit.UValue.KValue
             ElementCategoryFilter filterWallType = new ElementCategoryFilter(BuiltInCategory.OST_Walls);
             ElementCategoryFilter filterRoofType = new ElementCategoryFilter(BuiltInCategory.OST_Roofs);
             ElementCategoryFilter filterFoundationType = new ElementCategoryFilter(BuiltInCategory.OST_StructuralFoundation);
-            ElementCategoryFilter filterfaceisCeilings = new ElementCategoryFilter(BuiltInCategory.OST_Ceilings);
+            ElementCategoryFilter filterCeilingType = new ElementCategoryFilter(BuiltInCategory.OST_Ceilings);
 
             ElementFilter[] filters = new ElementFilter[] { filterWallType, filterRoofType, 
-                filterFloorType, filterFoundationType, filterfaceisCeilings
+                filterFloorType, filterFoundationType, filterCeilingType
             };
 
             LogicalOrFilter filter = new LogicalOrFilter(filters);
