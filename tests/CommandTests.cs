@@ -99,7 +99,7 @@ namespace ElraFen.Tests
             var types = (List<WindowType>)new XmlSerializer(typeof(List<WindowType>), new XmlRootAttribute("WindowTypes")).Deserialize(reader);
             Assert.Equal(new[] { window.UniqueId, door.UniqueId }, types.Select(t => t.ID));
             Assert.Equal(new[] { "OperableWindow", "NonSlidingDoor" }, types.Select(t => t.OpeningType));
-            Assert.Equal(("Triple 1200", "Triple glazed"), (types[0].Name1, types[0].Description));
+            Assert.Equal(("Triple 1200", "Triple glazed"), (types[0].Name, types[0].Description));
             Assert.Equal(("0.75", "WPerSquareMeterK"), (types[0].uvalue.UValueVal, types[0].uvalue.Unit));
             SolarHeatGainCoeff gain = Assert.Single(types[0].SolarHeatGainCoeff);
             Assert.Equal(("0.5", "Fraction", "0"), (gain.SolarHeatGainCoeffVal, gain.Unit, gain.SolarIncidentAngle));

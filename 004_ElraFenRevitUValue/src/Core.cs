@@ -207,7 +207,7 @@ namespace ElraFen.Revit.UValue
             List<WindowType> windowTypes = new FilteredElementCollector(document).OfClass(typeof(FamilySymbol)).WherePasses(openings)
                 .Select(symbol => new WindowType(symbol.UniqueId, symbol.Category.Id.IntegerValue == (int)BuiltInCategory.OST_Windows ? "OperableWindow" : "NonSlidingDoor")
                 {
-                    Name1 = symbol.Name,
+                    Name = symbol.Name,
                     Description = symbol.GetParameter(BuiltInParameter.ALL_MODEL_DESCRIPTION)?.AsString(),
                     uvalue = new ExportData.UValue("WPerSquareMeterK", Number(symbol, BuiltInParameter.ANALYTICAL_HEAT_TRANSFER_COEFFICIENT)),
                     SolarHeatGainCoeff = new List<SolarHeatGainCoeff> { new("Fraction", "0", Number(symbol, BuiltInParameter.ANALYTICAL_SOLAR_HEAT_GAIN_COEFFICIENT)) },

@@ -40,13 +40,13 @@ namespace ElraFen.Revit.UValue.ExportData
             set { if (!string.IsNullOrEmpty(value)) openingType = value; }
         }
 
-        private string name1 = string.Empty;
+        private string name = string.Empty;
 
         [XmlElement(ElementName = "Name")]
-        public string Name1
+        public string Name
         {
-            get { return name1; }
-            set { if (!string.IsNullOrEmpty(value)) name1 = value; }
+            get { return name; }
+            set { if (!string.IsNullOrEmpty(value)) name = value; }
         }
 
         private string description = string.Empty;
